@@ -8,7 +8,7 @@ namespace OSTool.Atmega.OSA
     /// the operand text after the mnemonic and returns (message, first value, second value). An
     /// empty message means success. On failure both values are 0.
     /// </summary>
-    public class Penerjemah
+    public partial class Penerjemah
     {
 
         /// <summary>
@@ -608,6 +608,12 @@ namespace OSTool.Atmega.OSA
         /// decimal and hex parsing fail.
         /// </summary>
         public static Dictionary<string, int> KamusEQU = new Dictionary<string, int>();
+
+        /// <summary>
+        /// The assembler's lines, filled by the caller; Cek_Label and Cek_b07_Label look a label's
+        /// program counter up here.
+        /// </summary>
+        public static List<AsmBaris> RawDataPerbaris = new List<AsmBaris>();
 
         public enum DIRECTIVE
         {

@@ -107,7 +107,7 @@ namespace OSTool.Atmega.OSA
         throw new ArgumentException("Need atleast 2 bits to be signed.");
       if (bits > 16)
         throw new ArgumentException("fitTwoC only works on 16bit numbers for now.");
-      if ((double) Math.Abs(r) > Math.Pow(2.0, (double) (bits - 1)))
+      if ((double) r > Math.Pow(2.0, (double) (bits - 1)) - 1.0 || (double) r < -Math.Pow(2.0, (double) (bits - 1)))
         throw new ArgumentOutOfRangeException("Not enough bits for number. (" + (object) r + ", " + (object) bits + ")");
       // A negative value becomes its 16-bit two's complement before masking, so the mask must
       // never exceed 16 bits.
@@ -544,9 +544,9 @@ namespace OSTool.Atmega.OSA
       int result2;
       if (!int.TryParse(s3, out result2) && !int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
-      // Q must lie in 0..64 before it is scattered into the word.
-      if (result2 < 0 || result2 > 64)
-        return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 64)", 0, 0);
+      // Q has six bits and must lie in 0..63 before it is scattered into the word.
+      if (result2 < 0 || result2 > 63)
+        return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Q is scattered over three fields: bit 5 to bit 13, bits 3..4 to bits 10..11, bits 0..2
       // stay. For Z with Q=45: 32768 | 8192 | 1024 | 5 = 41989; with Y it is 41997.
       int index = num | (result2 & 32) << 8 | (result2 & 24) << 7 | result2 & 7;
@@ -591,8 +591,8 @@ namespace OSTool.Atmega.OSA
       int result2;
       if (!int.TryParse(s3, out result2) && !int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
-      if (result2 < 0 || result2 > 64)
-        return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 64)", 0, 0);
+      if (result2 < 0 || result2 > 63)
+        return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Same Q scattering as Cek_Rd031_YZ_Q, so both operand orders give the same word for the
       // same pointer and offset.
       int index = num | (result2 & 32) << 8 | (result2 & 24) << 7 | result2 & 7;

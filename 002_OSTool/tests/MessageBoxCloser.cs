@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// Penerjemah's tables are static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OSTool.Tests
+{
+    /// <summary>
+    /// Closes every open form on each tick, so that EQU.CEK's and Cek_b07_Label's message boxes
+    /// return while the test goes on. Create it on the test's thread, which runs the box's loop.
+    /// </summary>
+    internal sealed class MessageBoxCloser : IDisposable
+    {
+        public MessageBoxCloser()
+        {
+            _timer.Tick += (sender, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Close();
+                }
+            };
+            _timer.Start();
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+        }
+
+        private readonly Timer _timer = new Timer { Interval = 50 };
+    }
+}
