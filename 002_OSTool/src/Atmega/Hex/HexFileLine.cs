@@ -42,9 +42,10 @@ namespace Atmega.Hex
             var bytes = new byte[(line.Length - 1) / 2];
             for (var i = 0; i < bytes.Length; i++)
             {
-                if (!byte.TryParse(line.Substring(1 + 2 * i, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bytes[i]))
+                var pair = line.Substring(1 + 2 * i, 2);
+                if (!byte.TryParse(pair, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bytes[i]))
                 {
-                    throw new FormatException("'" + line.Substring(1 + 2 * i, 2) + "' is not a hex byte");
+                    throw new FormatException("'" + pair + "' is not a hex byte");
                 }
             }
             // Length, two address bytes, type and checksum frame the LL data bytes.
