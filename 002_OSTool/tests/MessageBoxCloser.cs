@@ -9,8 +9,8 @@ using Xunit;
 namespace OSTool.Tests
 {
     /// <summary>
-    /// Closes every open form on each tick, so that EQU.CEK's and Cek_b07_Label's message boxes
-    /// return while the test goes on. Create it on the test's thread, which runs the box's loop.
+    /// Closes every open form on each tick, so that EQU.CEK's message boxes return while the test
+    /// goes on, and counts them. Create it on the test's thread, which runs the box's loop.
     /// </summary>
     internal sealed class MessageBoxCloser : IDisposable
     {
@@ -21,6 +21,7 @@ namespace OSTool.Tests
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     form.Close();
+                    Closed++;
                 }
             };
             _timer.Start();
@@ -30,6 +31,8 @@ namespace OSTool.Tests
         {
             _timer.Dispose();
         }
+
+        public int Closed { get; private set; }
 
         private readonly Timer _timer = new Timer { Interval = 50 };
     }

@@ -50,6 +50,32 @@ namespace OSTool.Tests
         }
 
         [Fact]
+        public void ConstantsAreHexOnlyAfterTheirPrefixElseEquNames()
+        {
+            Penerjemah.KamusEQU.Clear();
+            Penerjemah.KamusEQU.Add("A", 5);
+            Penerjemah.KamusEQU.Add("FACE", 9);
+
+            Assert.Equal(Ok(0, 5), Penerjemah.Cek_K("A"));
+            Assert.Equal(Ok(0, 9), Penerjemah.Cek_K("FACE"));
+            Assert.Equal(Ok(0, 31), Penerjemah.Cek_K("0X1F"));
+            Assert.Equal(Ok(1, 5), Penerjemah.Cek_Rd031_K063("R1,A"));
+            Assert.Equal(Ok(9, 1), Penerjemah.Cek_K063_Rd031("FACE,R1"));
+            Assert.Equal(Ok(24, 5), Penerjemah.Cek_Rd_Rd_K("R24,A"));
+            Penerjemah.KamusEQU.Clear();
+        }
+
+        [Fact]
+        public void AnEmptyConstantIsAnErrorNotACrash()
+        {
+            Assert.Equal(Error("Data Konstanta tidak benar"), Penerjemah.Cek_Rd031_K063("R1,"));
+            Assert.Equal(Error("Data Konstanta tidak benar"), Penerjemah.Cek_K063_Rd031(",R1"));
+            Assert.Equal(Error("Data Konstanta tidak benar"), Penerjemah.Cek_Rd031_K0255("R1,"));
+            Assert.Equal(Error("Data Konstanta tidak benar"), Penerjemah.Cek_Rd_Rd_K("R24,"));
+            Assert.Equal(Error("Data Konstanta Q tidak benar"), Penerjemah.Cek_Rd031_YZ_Q("R0,Y+"));
+        }
+
+        [Fact]
         public void PointerAndRegisterPairForms()
         {
             Assert.Equal(Ok(1, 36877), Penerjemah.Cek_Rd031_XYZ("R1,X+"));
@@ -69,11 +95,13 @@ namespace OSTool.Tests
 
             Assert.Equal(Ok(0, 12), Penerjemah.Cek_Label("loop"));
             Assert.Equal(Error("Tidak ada Label ditemukan"), Penerjemah.Cek_Label("end"));
-            using (new MessageBoxCloser())
+            using (var closer = new MessageBoxCloser())
             {
                 Assert.Equal(Ok(3, 12), Penerjemah.Cek_b07_Label("3,loop"));
                 Assert.Equal(Error("Tidak ada Label ditemukan"), Penerjemah.Cek_b07_Label("3,end"));
                 Assert.Equal(Error("Data Konstanta harus kisaran 0 s/d 7"), Penerjemah.Cek_b07_Label("8,loop"));
+                // The search through the lines shows no message box.
+                Assert.Equal(0, closer.Closed);
             }
             Penerjemah.RawDataPerbaris.Clear();
         }

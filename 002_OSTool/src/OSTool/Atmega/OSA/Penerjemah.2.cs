@@ -53,17 +53,17 @@ namespace OSTool.Atmega.OSA
 
             // "$" is rewritten to "0x" so the hex branch below handles both forms. For example,
             // "$3F" becomes "0x3F", which parses to 63.
-            if (Data2[0] == '$')
+            if (Data2.StartsWith("$"))
             {
                 Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
             }
 
             int NilaiKedua;
-            // Order matters. Decimal is tried first. Next is hex of everything after the first two
-            // characters. EQU names are tried last.
+            // Order matters. Decimal is tried first. Next is hex after a "0x" prefix, in either
+            // case. EQU names are tried last.
             if (!int.TryParse(Data2, out NilaiKedua))
             {
-                if (!int.TryParse(Data2.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua))
+                if (!(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua)))
                 {
                     if (!KamusEQU.TryGetValue(Data2, out NilaiKedua))  // Cek Jika ada di kamus EQU
                     { 
@@ -114,7 +114,7 @@ namespace OSTool.Atmega.OSA
                 return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0x00, 0x00);
             }
 
-            if (Data1[0] == '$')
+            if (Data1.StartsWith("$"))
             {
                 Data1 = "0x" + Data1.Substring(1, Data1.Length - 1);
             }
@@ -122,7 +122,7 @@ namespace OSTool.Atmega.OSA
             int NilaiKedua;
             if (!int.TryParse(Data1, out NilaiKedua))
             {
-                if (!int.TryParse(Data1.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua))
+                if (!(Data1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data1.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua)))
                 {
                     if (!KamusEQU.TryGetValue(Data1, out NilaiKedua))  // Cek Jika ada di kamus EQU
                     {
@@ -439,14 +439,14 @@ namespace OSTool.Atmega.OSA
             {
                 return new Tuple<string, int, int>("Data register tidak benar", 0x00, 0x00);
             }
-            if (Data2[0] == '$')
+            if (Data2.StartsWith("$"))
             {
                 Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
             }
             int NilaiKedua;
             if (!int.TryParse(Data2, out NilaiKedua))
             {
-                if (!int.TryParse(Data2.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua))
+                if (!(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out NilaiKedua)))
                 {
                     if (!KamusEQU.TryGetValue(Data2, out NilaiKedua))
                     {

@@ -180,10 +180,10 @@ namespace OSTool.Atmega.OSA
       if (s[0] == '$')
         s = "0x" + s.Substring(1, s.Length - 1);
       int num;
-      // Tries decimal first, then hex on everything after the first two characters, then the EQU
-      // table. "$1F" becomes "0x1F", fails as decimal, and "1F" reads as 31; "10" is always ten,
-      // never hex.
-      return !int.TryParse(s, out num) && !int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num) && !Penerjemah.KamusEQU.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
+      // Tries decimal first, then hex after a "0x" prefix in either case, then the EQU table.
+      // "$1F" becomes "0x1F", fails as decimal, and "1F" reads as 31; "10" is always ten, never
+      // hex.
+      return !int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
     }
 
     public static Tuple<string, int, int> Cek_b07(string KataKedua)
@@ -194,7 +194,7 @@ namespace OSTool.Atmega.OSA
       if (s[0] == '$')
         s = "0x" + s.Substring(1, s.Length - 1);
       int num;
-      if (!int.TryParse(s, out num) && !int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num) && !Penerjemah.KamusEQU.TryGetValue(s, out num))
+      if (!int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return num < 0 || num > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
     }
@@ -256,10 +256,10 @@ namespace OSTool.Atmega.OSA
       int result1;
       if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Register goes in Item2 and the 8-bit constant in Item3.
       return result2 < 0 || result2 > (int) byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
@@ -279,10 +279,10 @@ namespace OSTool.Atmega.OSA
       int result1;
       if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The constant may use the full 0..65535 range.
       return result2 < 0 || result2 > (int) ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
@@ -304,10 +304,10 @@ namespace OSTool.Atmega.OSA
       int result1;
       if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return result2 < 0 || result2 > (int) ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
@@ -329,10 +329,10 @@ namespace OSTool.Atmega.OSA
       // Register must be 16..31 before the bit number is read.
       if (result1 < 16 || result1 > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran 16 s/d 31)", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
@@ -348,7 +348,7 @@ namespace OSTool.Atmega.OSA
       string s = strArray[0];
       int result;
       // Same decimal, hex, EQU order as Cek_K, but without the '$' rewrite.
-      if (!int.TryParse(s, out result) && !int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result) && !Penerjemah.KamusEQU.TryGetValue(s, out result))
+      if (!int.TryParse(s, out result) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result)) && !Penerjemah.KamusEQU.TryGetValue(s, out result))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The bit number must be 0..7.
       if (result < 0 || result > 7)
@@ -359,7 +359,7 @@ namespace OSTool.Atmega.OSA
       {
         if (rawData.Label != null)
         {
-          System.Windows.Forms.MessageBox.Show(rawData.Label + "    " + str);
+          System.Diagnostics.Debug.WriteLine(rawData.Label + "    " + str);
           if (rawData.Label == str)
             return new Tuple<string, int, int>(string.Empty, result, rawData.ProgramCounter);
         }
@@ -385,10 +385,10 @@ namespace OSTool.Atmega.OSA
       // first.
       if (result1 < 0 || result1 > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
@@ -539,10 +539,10 @@ namespace OSTool.Atmega.OSA
         default:
           return new Tuple<string, int, int>("Data Pointer harus Y/Z + Q", 0, 0);
       }
-      if (s3[0] == '$')
+      if (s3.StartsWith("$"))
         s3 = "0x" + s3.Substring(1, s3.Length - 1);
       int result2;
-      if (!int.TryParse(s3, out result2) && !int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
       // Q has six bits and must lie in 0..63 before it is scattered into the word.
       if (result2 < 0 || result2 > 63)
@@ -586,10 +586,10 @@ namespace OSTool.Atmega.OSA
         default:
           return new Tuple<string, int, int>("Data Pointer harus Y/Z + Q", 0, 0);
       }
-      if (s3[0] == '$')
+      if (s3.StartsWith("$"))
         s3 = "0x" + s3.Substring(1, s3.Length - 1);
       int result2;
-      if (!int.TryParse(s3, out result2) && !int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
       if (result2 < 0 || result2 > 63)
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
@@ -608,18 +608,18 @@ namespace OSTool.Atmega.OSA
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
       string s1 = strArray[0];
       string s2 = strArray[1];
-      if (s1[0] == '$')
+      if (s1.StartsWith("$"))
         s1 = "0x" + s1.Substring(1, s1.Length - 1);
       int result1;
-      if (!int.TryParse(s1, out result1) && !int.TryParse(s1.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result1) && !Penerjemah.KamusEQU.TryGetValue(s1, out result1))
+      if (!int.TryParse(s1, out result1) && !(s1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s1.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result1)) && !Penerjemah.KamusEQU.TryGetValue(s1, out result1))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Both operands are constants here; the first must be 0..31 and goes in Item2.
       if (result1 < 0 || result1 > 31)
         return new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 31)", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The second constant is a bit number 0..7, returned in Item3.
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
@@ -642,10 +642,10 @@ namespace OSTool.Atmega.OSA
       // Only registers 16..31 accept an 8-bit immediate in this form.
       if (result1 < 16 || result1 > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (16 s/d 31)", 0, 0);
-      if (s2[0] == '$')
+      if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // On success the register is in Item2 and the constant in Item3.
       return result2 < 0 || result2 > (int) byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
