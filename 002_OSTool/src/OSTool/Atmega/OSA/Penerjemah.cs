@@ -13,11 +13,7 @@ namespace OSTool.Atmega.OSA
     /// </summary>
     public static Penerjemah.DIRECTIVE cari_DIRECTIVE(string nama_DIRECTIVE)
     {
-      string str1 = nama_DIRECTIVE;
-      char ch = str1[0];
-      string ignoreCase = ch.ToString();
-      string str2 = ".";
-      if (!ignoreCase.Equals(str2))
+      if (nama_DIRECTIVE[0] != '.')
         return Penerjemah.DIRECTIVE.LAIN;
       Penerjemah.DIRECTIVE result;
       // Enum.TryParse also accepts numeric text, so ".3" maps to whatever enum member has value 3,
@@ -47,21 +43,14 @@ namespace OSTool.Atmega.OSA
     {
       if (Nama_Label.Length < 2 || Nama_Label[0] == '.' || int.TryParse(Nama_Label[0].ToString(), out int _))
         return string.Empty;
-      string str1 = Nama_Label;
-      char ch = str1[str1.Length - 1];
-      string ignoreCase = ch.ToString();
-      string str2 = ":";
-      return ignoreCase == str2 ? Nama_Label.Substring(0, Nama_Label.Length - 1) : string.Empty;
+      return Nama_Label[Nama_Label.Length - 1] == ':' ? Nama_Label.Substring(0, Nama_Label.Length - 1) : string.Empty;
     }
 
     /// <summary>
     /// BitArray over one int yields 32 entries, least significant bit first, so index 0 is bit 0: 6
     /// gives "0","1","1","0", then 28 more "0".
     /// </summary>
-    public static string[] int2Bitstring(int x) => new BitArray(new int[1]
-    {
-      x
-    }).Cast<bool>().Select<bool, string>((Func<bool, string>) (bit => bit ? "1" : "0")).ToArray<string>();
+    public static string[] int2Bitstring(int x) => new BitArray(new[] { x }).Cast<bool>().Select(bit => bit ? "1" : "0").ToArray();
 
     /// <summary>
     /// When the string fills all bitCount bits and its top bit is 1, it is read as two's complement
@@ -73,7 +62,7 @@ namespace OSTool.Atmega.OSA
     public static int destRindex(int r, int min, int max)
     {
       if (r < min || r > max)
-        throw new ArgumentOutOfRangeException("Rd out of range: " + (object) min + "<>" + (object) max);
+        throw new ArgumentOutOfRangeException("Rd out of range: " + min + "<>" + max);
       // Puts the 5-bit register number in bits 4..8: r=17 gives 17<<4 = 272.
       return (r & 31) << 4;
     }
@@ -81,10 +70,10 @@ namespace OSTool.Atmega.OSA
     public static int srcRindex(int r, int min, int max)
     {
       if (r < min || r > max)
-        throw new ArgumentOutOfRangeException("Rd out of range: " + (object) min + "<>" + (object) max);
+        throw new ArgumentOutOfRangeException("Rd out of range: " + min + "<>" + max);
       // Splits the register number: bits 0..3 stay in place and bit 4 moves to bit 9. r=17 gives 1
       // | 512 = 513.
-      return 0 | r & 15 | (r >> 4 & 1) << 9;
+      return r & 15 | (r >> 4 & 1) << 9;
     }
 
     /// <summary>
@@ -93,7 +82,7 @@ namespace OSTool.Atmega.OSA
     public static int constValue(int r, int min, int max)
     {
       if (r < min || r > max)
-        throw new ArgumentOutOfRangeException("[Ks] out of range: " + (object) min + "<>" + (object) max);
+        throw new ArgumentOutOfRangeException("[Ks] out of range: " + min + "<>" + max);
       return r;
     }
 
@@ -107,16 +96,15 @@ namespace OSTool.Atmega.OSA
         throw new ArgumentException("Need atleast 2 bits to be signed.");
       if (bits > 16)
         throw new ArgumentException("fitTwoC only works on 16bit numbers for now.");
-      if ((double) r > Math.Pow(2.0, (double) (bits - 1)) - 1.0 || (double) r < -Math.Pow(2.0, (double) (bits - 1)))
-        throw new ArgumentOutOfRangeException("Not enough bits for number. (" + (object) r + ", " + (object) bits + ")");
+      if (r > Math.Pow(2, bits - 1) - 1 || r < -Math.Pow(2, bits - 1))
+        throw new ArgumentOutOfRangeException("Not enough bits for number. (" + r + ", " + bits + ")");
       // A negative value becomes its 16-bit two's complement before masking, so the mask must
       // never exceed 16 bits.
       if (r < 0)
-        r = (int) ushort.MaxValue + r + 1;
+        r = ushort.MaxValue + r + 1;
       // Keeps the low 'bits' bits. For r=-3, bits=7: 65536-3 = 65533, mask 65535>>9 = 127, result
       // 125.
-      int num = (int) ushort.MaxValue >> 16 - bits;
-      return r & num;
+      return r & ushort.MaxValue >> 16 - bits;
     }
 
     /// <summary>
@@ -183,7 +171,7 @@ namespace OSTool.Atmega.OSA
       // Tries decimal first, then hex after a "0x" prefix in either case, then the EQU table.
       // "$1F" becomes "0x1F", fails as decimal, and "1F" reads as 31; "10" is always ten, never
       // hex.
-      return !int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
+      return !int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
     }
 
     public static Tuple<string, int, int> Cek_b07(string KataKedua)
@@ -194,7 +182,7 @@ namespace OSTool.Atmega.OSA
       if (s[0] == '$')
         s = "0x" + s.Substring(1, s.Length - 1);
       int num;
-      if (!int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num))
+      if (!int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return num < 0 || num > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
     }
@@ -203,24 +191,22 @@ namespace OSTool.Atmega.OSA
     {
       if (KataKedua == string.Empty)
         return new Tuple<string, int, int>("Setelah instruksi, tidak boleh kosong", 0, 0);
-      string s = KataKedua;
       // Plain numbers are refused before the lookups, so a register can only be given by name.
-      if (int.TryParse(s, out int _))
+      if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
       int num;
       // Register names take precedence over DEF aliases when both tables hold the same name.
-      return !Penerjemah.KamusRegister.TryGetValue(s, out num) && !Penerjemah.KamusDEF.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data register tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, num, 0);
+      return !Penerjemah.KamusRegister.TryGetValue(KataKedua, out num) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out num) ? new Tuple<string, int, int>("Data register tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, num, 0);
     }
 
     public static Tuple<string, int, int> Cek_Rd031(string KataKedua)
     {
       if (KataKedua == string.Empty)
         return new Tuple<string, int, int>("Setelah instruksi, tidak boleh kosong", 0, 0);
-      string s = KataKedua;
-      if (int.TryParse(s, out int _))
+      if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
       int index;
-      if (!Penerjemah.KamusRegister.TryGetValue(s, out index) && !Penerjemah.KamusDEF.TryGetValue(s, out index))
+      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out index) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out index))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Accepts any register or alias whose number is 0..31; the number goes in Item2.
       return index >= 0 && index <= 31 ? new Tuple<string, int, int>(string.Empty, index, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 0 s/d 31)", 0, 0);
@@ -230,11 +216,10 @@ namespace OSTool.Atmega.OSA
     {
       if (KataKedua == string.Empty)
         return new Tuple<string, int, int>("Setelah instruksi, tidak boleh kosong", 0, 0);
-      string s = KataKedua;
-      if (int.TryParse(s, out int _))
+      if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
       int index;
-      if (!Penerjemah.KamusRegister.TryGetValue(s, out index) && !Penerjemah.KamusDEF.TryGetValue(s, out index))
+      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out index) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out index))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Only the upper half of the register file, 16..31, is allowed.
       return index >= 16 && index <= 31 ? new Tuple<string, int, int>(string.Empty, index, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 16 s/d 31)", 0, 0);
@@ -259,10 +244,10 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Register goes in Item2 and the 8-bit constant in Item3.
-      return result2 < 0 || result2 > (int) byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return result2 < 0 || result2 > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
 
     public static Tuple<string, int, int> Cek_Rd031_K065535(string KataKedua)
@@ -282,10 +267,10 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The constant may use the full 0..65535 range.
-      return result2 < 0 || result2 > (int) ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return result2 < 0 || result2 > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
 
     public static Tuple<string, int, int> Cek_K065535_Rd031(string KataKedua)
@@ -307,9 +292,9 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
-      return result2 < 0 || result2 > (int) ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return result2 < 0 || result2 > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
 
     public static Tuple<string, int, int> Cek_Rd1631_b07(string KataKedua)
@@ -332,7 +317,7 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
@@ -348,7 +333,7 @@ namespace OSTool.Atmega.OSA
       string s = strArray[0];
       int result;
       // Same decimal, hex, EQU order as Cek_K, but without the '$' rewrite.
-      if (!int.TryParse(s, out result) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result)) && !Penerjemah.KamusEQU.TryGetValue(s, out result))
+      if (!int.TryParse(s, out result) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out result)) && !Penerjemah.KamusEQU.TryGetValue(s, out result))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The bit number must be 0..7.
       if (result < 0 || result > 7)
@@ -388,7 +373,7 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
@@ -542,7 +527,7 @@ namespace OSTool.Atmega.OSA
       if (s3.StartsWith("$"))
         s3 = "0x" + s3.Substring(1, s3.Length - 1);
       int result2;
-      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
       // Q has six bits and must lie in 0..63 before it is scattered into the word.
       if (result2 < 0 || result2 > 63)
@@ -589,7 +574,7 @@ namespace OSTool.Atmega.OSA
       if (s3.StartsWith("$"))
         s3 = "0x" + s3.Substring(1, s3.Length - 1);
       int result2;
-      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
       if (result2 < 0 || result2 > 63)
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
@@ -611,7 +596,7 @@ namespace OSTool.Atmega.OSA
       if (s1.StartsWith("$"))
         s1 = "0x" + s1.Substring(1, s1.Length - 1);
       int result1;
-      if (!int.TryParse(s1, out result1) && !(s1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s1.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result1)) && !Penerjemah.KamusEQU.TryGetValue(s1, out result1))
+      if (!int.TryParse(s1, out result1) && !(s1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s1.Substring(2), NumberStyles.AllowHexSpecifier, null, out result1)) && !Penerjemah.KamusEQU.TryGetValue(s1, out result1))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Both operands are constants here; the first must be 0..31 and goes in Item2.
       if (result1 < 0 || result1 > 31)
@@ -619,7 +604,7 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The second constant is a bit number 0..7, returned in Item3.
       return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
@@ -645,10 +630,10 @@ namespace OSTool.Atmega.OSA
       if (s2.StartsWith("$"))
         s2 = "0x" + s2.Substring(1, s2.Length - 1);
       int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, (IFormatProvider) null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // On success the register is in Item2 and the constant in Item3.
-      return result2 < 0 || result2 > (int) byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return result2 < 0 || result2 > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
     }
   }
 }
