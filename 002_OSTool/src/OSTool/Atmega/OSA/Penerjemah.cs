@@ -167,11 +167,11 @@ namespace OSTool.Atmega.OSA
       string s = KataKedua;
       if (s[0] == '$')
         s = "0x" + s.Substring(1, s.Length - 1);
-      int num;
+      int Nilai;
       // Tries decimal first, then hex after a "0x" prefix in either case, then the EQU table.
       // "$1F" becomes "0x1F", fails as decimal, and "1F" reads as 31; "10" is always ten, never
       // hex.
-      return !int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
+      return !int.TryParse(s, out Nilai) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(s, out Nilai) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, Nilai);
     }
 
     public static Tuple<string, int, int> Cek_b07(string KataKedua)
@@ -181,10 +181,10 @@ namespace OSTool.Atmega.OSA
       string s = KataKedua;
       if (s[0] == '$')
         s = "0x" + s.Substring(1, s.Length - 1);
-      int num;
-      if (!int.TryParse(s, out num) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out num)) && !Penerjemah.KamusEQU.TryGetValue(s, out num))
+      int Nilai;
+      if (!int.TryParse(s, out Nilai) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(s, out Nilai))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
-      return num < 0 || num > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, num);
+      return Nilai < 0 || Nilai > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, Nilai);
     }
 
     public static Tuple<string, int, int> Cek_Rd(string KataKedua)
@@ -194,9 +194,9 @@ namespace OSTool.Atmega.OSA
       // Plain numbers are refused before the lookups, so a register can only be given by name.
       if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int num;
+      int RegNum;
       // Register names take precedence over DEF aliases when both tables hold the same name.
-      return !Penerjemah.KamusRegister.TryGetValue(KataKedua, out num) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out num) ? new Tuple<string, int, int>("Data register tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, num, 0);
+      return !Penerjemah.KamusRegister.TryGetValue(KataKedua, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out RegNum) ? new Tuple<string, int, int>("Data register tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, 0);
     }
 
     public static Tuple<string, int, int> Cek_Rd031(string KataKedua)
@@ -205,11 +205,11 @@ namespace OSTool.Atmega.OSA
         return new Tuple<string, int, int>("Setelah instruksi, tidak boleh kosong", 0, 0);
       if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int index;
-      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out index) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out index))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Accepts any register or alias whose number is 0..31; the number goes in Item2.
-      return index >= 0 && index <= 31 ? new Tuple<string, int, int>(string.Empty, index, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 0 s/d 31)", 0, 0);
+      return RegNum >= 0 && RegNum <= 31 ? new Tuple<string, int, int>(string.Empty, RegNum, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 0 s/d 31)", 0, 0);
     }
 
     public static Tuple<string, int, int> Cek_Rd1631(string KataKedua)
@@ -218,11 +218,11 @@ namespace OSTool.Atmega.OSA
         return new Tuple<string, int, int>("Setelah instruksi, tidak boleh kosong", 0, 0);
       if (int.TryParse(KataKedua, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int index;
-      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out index) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out index))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(KataKedua, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(KataKedua, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Only the upper half of the register file, 16..31, is allowed.
-      return index >= 16 && index <= 31 ? new Tuple<string, int, int>(string.Empty, index, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 16 s/d 31)", 0, 0);
+      return RegNum >= 16 && RegNum <= 31 ? new Tuple<string, int, int>(string.Empty, RegNum, 0) : new Tuple<string, int, int>("Data Register harus dalam kisaran 16 s/d 31)", 0, 0);
     }
 
     public static Tuple<string, int, int> Cek_Rd031_K0255(string KataKedua)
@@ -230,113 +230,113 @@ namespace OSTool.Atmega.OSA
       // "a,b" is the shortest form with two operands, hence at least three characters.
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
+      string[] Data = KataKedua.Split(',');
       // Any extra comma gives more than two fields and is rejected.
-      if (strArray.Length != 2)
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Register goes in Item2 and the 8-bit constant in Item3.
-      return result2 < 0 || result2 > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_Rd031_K065535(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The constant may use the full 0..65535 range.
-      return result2 < 0 || result2 > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_K065535_Rd031(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
       // Operands come in the order constant, register, but the result still carries the register
       // in Item2 and the constant in Item3, the same layout as Cek_Rd031_K065535.
-      string s1 = strArray[1];
-      string s2 = strArray[0];
-      if (int.TryParse(s1, out int _))
+      string Data2 = Data[1];
+      string Data1 = Data[0];
+      if (int.TryParse(Data2, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data2, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data2, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data1.StartsWith("$"))
+        Data1 = "0x" + Data1.Substring(1, Data1.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data1, out NilaiKedua) && !(Data1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data1.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data1, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
-      return result2 < 0 || result2 > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > ushort.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam 8 bit (0 s/d 65535 )", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_Rd1631_b07(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Register must be 16..31 before the bit number is read.
-      if (result1 < 16 || result1 > 31)
+      if (RegNum < 16 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran 16 s/d 31)", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
-      return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_b07_Label(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string str = strArray[1];
-      string s = strArray[0];
-      int result;
+      string Data2 = Data[1];
+      string Data1 = Data[0];
+      int Nilai;
       // Same decimal, hex, EQU order as Cek_K, but without the '$' rewrite.
-      if (!int.TryParse(s, out result) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out result)) && !Penerjemah.KamusEQU.TryGetValue(s, out result))
+      if (!int.TryParse(Data1, out Nilai) && !(Data1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data1.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(Data1, out Nilai))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The bit number must be 0..7.
-      if (result < 0 || result > 7)
+      if (Nilai < 0 || Nilai > 7)
         return new Tuple<string, int, int>("Data Konstanta harus kisaran 0 s/d 7", 0, 0);
       // Lines without a label are skipped; the first line whose label matches gives its program
       // counter in Item3, with the bit number in Item2.
@@ -344,9 +344,9 @@ namespace OSTool.Atmega.OSA
       {
         if (rawData.Label != null)
         {
-          System.Diagnostics.Debug.WriteLine(rawData.Label + "    " + str);
-          if (rawData.Label == str)
-            return new Tuple<string, int, int>(string.Empty, result, rawData.ProgramCounter);
+          System.Diagnostics.Debug.WriteLine(rawData.Label + "    " + Data2);
+          if (rawData.Label == Data2)
+            return new Tuple<string, int, int>(string.Empty, Nilai, rawData.ProgramCounter);
         }
       }
       return new Tuple<string, int, int>("Tidak ada Label ditemukan", 0, 0);
@@ -356,284 +356,284 @@ namespace OSTool.Atmega.OSA
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Register range is checked before the bit number is parsed, so a bad register is reported
       // first.
-      if (result1 < 0 || result1 > 31)
+      if (RegNum < 0 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
-      return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_Rd031_XYZ(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s = strArray[0];
-      string str = strArray[1];
-      int num;
-      int result;
-      if (int.TryParse(s, out num))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      int Nilai;
+      int RegNum;
+      if (int.TryParse(Data1, out Nilai))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      if (!Penerjemah.KamusRegister.TryGetValue(s, out result) && !Penerjemah.KamusDEF.TryGetValue(s, out result))
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // The register is validated before the pointer text is looked at.
-      if (result < 0 || result > 31)
+      if (RegNum < 0 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
       // This table must match stldXYZ entry for entry; 0 is the no-match value tested below.
-      switch (str)
+      switch (Data2)
       {
         case "-X":
-          num = 36878;
+          Nilai = 36878;
           break;
         case "-Y":
-          num = 36874;
+          Nilai = 36874;
           break;
         case "-Z":
-          num = 36866;
+          Nilai = 36866;
           break;
         case "X":
-          num = 36876;
+          Nilai = 36876;
           break;
         case "X+":
-          num = 36877;
+          Nilai = 36877;
           break;
         case "Y":
-          num = 32776;
+          Nilai = 32776;
           break;
         case "Y+":
-          num = 36873;
+          Nilai = 36873;
           break;
         case "Z":
-          num = 32768;
+          Nilai = 32768;
           break;
         case "Z+":
-          num = 36865;
+          Nilai = 36865;
           break;
         default:
-          num = 0;
+          Nilai = 0;
           break;
       }
       // 0 means the text matched no pointer form in the switch.
-      return num == 0 ? new Tuple<string, int, int>("Harus menggunakan pointer X,Y atau Z", 0, 0) : new Tuple<string, int, int>(string.Empty, result, num);
+      return Nilai == 0 ? new Tuple<string, int, int>("Harus menggunakan pointer X,Y atau Z", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, Nilai);
     }
 
     public static Tuple<string, int, int> Cek_XYZ_Rd031(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
       // Register is the second field here; the result layout stays register in Item2, pointer word
       // in Item3, as in Cek_Rd031_XYZ.
-      string s = strArray[1];
-      string str = strArray[0];
-      int num;
-      int result;
-      if (int.TryParse(s, out num))
+      string Data2 = Data[1];
+      string Data1 = Data[0];
+      int Nilai;
+      int RegNum;
+      if (int.TryParse(Data2, out Nilai))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      if (!Penerjemah.KamusRegister.TryGetValue(s, out result) && !Penerjemah.KamusDEF.TryGetValue(s, out result))
+      if (!Penerjemah.KamusRegister.TryGetValue(Data2, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data2, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (result < 0 || result > 31)
+      if (RegNum < 0 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
       // Same table as stldXYZ and Cek_Rd031_XYZ; keep all three in step.
-      switch (str)
+      switch (Data1)
       {
         case "-X":
-          num = 36878;
+          Nilai = 36878;
           break;
         case "-Y":
-          num = 36874;
+          Nilai = 36874;
           break;
         case "-Z":
-          num = 36866;
+          Nilai = 36866;
           break;
         case "X":
-          num = 36876;
+          Nilai = 36876;
           break;
         case "X+":
-          num = 36877;
+          Nilai = 36877;
           break;
         case "Y":
-          num = 32776;
+          Nilai = 32776;
           break;
         case "Y+":
-          num = 36873;
+          Nilai = 36873;
           break;
         case "Z":
-          num = 32768;
+          Nilai = 32768;
           break;
         case "Z+":
-          num = 36865;
+          Nilai = 36865;
           break;
         default:
-          num = 0;
+          Nilai = 0;
           break;
       }
-      return num == 0 ? new Tuple<string, int, int>("Harus menggunakan pointer X,Y atau Z", 0, 0) : new Tuple<string, int, int>(string.Empty, result, num);
+      return Nilai == 0 ? new Tuple<string, int, int>("Harus menggunakan pointer X,Y atau Z", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, Nilai);
     }
 
     public static Tuple<string, int, int> Cek_Rd031_YZ_Q(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray1 = KataKedua.Split(',');
-      if (strArray1.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray1[0];
-      string s2 = strArray1[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (result1 < 0 || result1 > 31)
+      if (RegNum < 0 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
       // "Y+5" splits into "Y" and "5"; the pointer name before '+' must be exactly Y or Z.
-      string[] strArray2 = s2.Split('+');
-      if (strArray2.Length != 2)
+      string[] DataPointer = Data2.Split('+');
+      if (DataPointer.Length != 2)
         return new Tuple<string, int, int>("Data Register harus Y/Z + Q", 0, 0);
-      string str1 = strArray2[0];
-      string s3 = strArray2[1];
+      string NamaPointer = DataPointer[0];
+      string DataQ = DataPointer[1];
       // Base word for Z; Y differs only by adding 8, so the Z case leaves it as is.
-      int num = 32768;
-      switch (str1)
+      int KodePointer = 32768;
+      switch (NamaPointer)
       {
         case "Y":
-          num = 32768 | 8;
+          KodePointer = 32768 | 8;
           break;
         case "Z":
           break;
         default:
           return new Tuple<string, int, int>("Data Pointer harus Y/Z + Q", 0, 0);
       }
-      if (s3.StartsWith("$"))
-        s3 = "0x" + s3.Substring(1, s3.Length - 1);
-      int result2;
-      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (DataQ.StartsWith("$"))
+        DataQ = "0x" + DataQ.Substring(1, DataQ.Length - 1);
+      int NilaiQ;
+      if (!int.TryParse(DataQ, out NilaiQ) && !(DataQ.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(DataQ.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiQ)) && !Penerjemah.KamusEQU.TryGetValue(DataQ, out NilaiQ))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
       // Q has six bits and must lie in 0..63 before it is scattered into the word.
-      if (result2 < 0 || result2 > 63)
+      if (NilaiQ < 0 || NilaiQ > 63)
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Q is scattered over three fields: bit 5 to bit 13, bits 3..4 to bits 10..11, bits 0..2
       // stay. For Z with Q=45: 32768 | 8192 | 1024 | 5 = 41989; with Y it is 41997.
-      int index = num | (result2 & 32) << 8 | (result2 & 24) << 7 | result2 & 7;
-      return new Tuple<string, int, int>(string.Empty, result1, index);
+      int index = KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7;
+      return new Tuple<string, int, int>(string.Empty, RegNum, index);
     }
 
     public static Tuple<string, int, int> Cek_YZ_Q_Rd031(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray1 = KataKedua.Split(',');
-      if (strArray1.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
       // Register is the second field; the result layout matches Cek_Rd031_YZ_Q.
-      string s1 = strArray1[1];
-      string s2 = strArray1[0];
-      if (int.TryParse(s1, out int _))
+      string Data2 = Data[1];
+      string Data1 = Data[0];
+      if (int.TryParse(Data2, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data2, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data2, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
-      if (result1 < 0 || result1 > 31)
+      if (RegNum < 0 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (0 s/d 31)", 0, 0);
-      string[] strArray2 = s2.Split('+');
-      if (strArray2.Length != 2)
+      string[] DataPointer = Data1.Split('+');
+      if (DataPointer.Length != 2)
         return new Tuple<string, int, int>("Data Register harus Y/Z + Q", 0, 0);
-      string str1 = strArray2[0];
-      string s3 = strArray2[1];
-      int num = 32768;
-      switch (str1)
+      string NamaPointer = DataPointer[0];
+      string DataQ = DataPointer[1];
+      int KodePointer = 32768;
+      switch (NamaPointer)
       {
         case "Y":
-          num = 32768 | 8;
+          KodePointer = 32768 | 8;
           break;
         case "Z":
           break;
         default:
           return new Tuple<string, int, int>("Data Pointer harus Y/Z + Q", 0, 0);
       }
-      if (s3.StartsWith("$"))
-        s3 = "0x" + s3.Substring(1, s3.Length - 1);
-      int result2;
-      if (!int.TryParse(s3, out result2) && !(s3.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s3.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s3, out result2))
+      if (DataQ.StartsWith("$"))
+        DataQ = "0x" + DataQ.Substring(1, DataQ.Length - 1);
+      int NilaiQ;
+      if (!int.TryParse(DataQ, out NilaiQ) && !(DataQ.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(DataQ.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiQ)) && !Penerjemah.KamusEQU.TryGetValue(DataQ, out NilaiQ))
         return new Tuple<string, int, int>("Data Konstanta Q tidak benar", 0, 0);
-      if (result2 < 0 || result2 > 63)
+      if (NilaiQ < 0 || NilaiQ > 63)
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Same Q scattering as Cek_Rd031_YZ_Q, so both operand orders give the same word for the
       // same pointer and offset.
-      int index = num | (result2 & 32) << 8 | (result2 & 24) << 7 | result2 & 7;
-      return new Tuple<string, int, int>(string.Empty, result1, index);
+      int index = KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7;
+      return new Tuple<string, int, int>(string.Empty, RegNum, index);
     }
 
     public static Tuple<string, int, int> Cek_K031_b07(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (s1.StartsWith("$"))
-        s1 = "0x" + s1.Substring(1, s1.Length - 1);
-      int result1;
-      if (!int.TryParse(s1, out result1) && !(s1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s1.Substring(2), NumberStyles.AllowHexSpecifier, null, out result1)) && !Penerjemah.KamusEQU.TryGetValue(s1, out result1))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (Data1.StartsWith("$"))
+        Data1 = "0x" + Data1.Substring(1, Data1.Length - 1);
+      int NilaiPertama;
+      if (!int.TryParse(Data1, out NilaiPertama) && !(Data1.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data1.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiPertama)) && !Penerjemah.KamusEQU.TryGetValue(Data1, out NilaiPertama))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // Both operands are constants here; the first must be 0..31 and goes in Item2.
-      if (result1 < 0 || result1 > 31)
+      if (NilaiPertama < 0 || NilaiPertama > 31)
         return new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 31)", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // The second constant is a bit number 0..7, returned in Item3.
-      return result2 < 0 || result2 > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran (0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, NilaiPertama, NilaiKedua);
     }
 
     public static Tuple<string, int, int> Cek_Rd1631_K0255(string KataKedua)
     {
       if (KataKedua == string.Empty || KataKedua.Length < 3)
         return new Tuple<string, int, int>("Setelah instruksi, Harus ada 2 data dipisah dengan ,(koma)", 0, 0);
-      string[] strArray = KataKedua.Split(',');
-      if (strArray.Length != 2)
+      string[] Data = KataKedua.Split(',');
+      if (Data.Length != 2)
         return new Tuple<string, int, int>("Jumlah data tidak sesuai", 0, 0);
-      string s1 = strArray[0];
-      string s2 = strArray[1];
-      if (int.TryParse(s1, out int _))
+      string Data1 = Data[0];
+      string Data2 = Data[1];
+      if (int.TryParse(Data1, out int _))
         return new Tuple<string, int, int>("Data Pertama harusn nama register (bukan nilai)", 0, 0);
-      int result1;
-      if (!Penerjemah.KamusRegister.TryGetValue(s1, out result1) && !Penerjemah.KamusDEF.TryGetValue(s1, out result1))
+      int RegNum;
+      if (!Penerjemah.KamusRegister.TryGetValue(Data1, out RegNum) && !Penerjemah.KamusDEF.TryGetValue(Data1, out RegNum))
         return new Tuple<string, int, int>("Data register tidak benar", 0, 0);
       // Only registers 16..31 accept an 8-bit immediate in this form.
-      if (result1 < 16 || result1 > 31)
+      if (RegNum < 16 || RegNum > 31)
         return new Tuple<string, int, int>("Data Register harus dalam kisaran (16 s/d 31)", 0, 0);
-      if (s2.StartsWith("$"))
-        s2 = "0x" + s2.Substring(1, s2.Length - 1);
-      int result2;
-      if (!int.TryParse(s2, out result2) && !(s2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s2.Substring(2), NumberStyles.AllowHexSpecifier, null, out result2)) && !Penerjemah.KamusEQU.TryGetValue(s2, out result2))
+      if (Data2.StartsWith("$"))
+        Data2 = "0x" + Data2.Substring(1, Data2.Length - 1);
+      int NilaiKedua;
+      if (!int.TryParse(Data2, out NilaiKedua) && !(Data2.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(Data2.Substring(2), NumberStyles.AllowHexSpecifier, null, out NilaiKedua)) && !Penerjemah.KamusEQU.TryGetValue(Data2, out NilaiKedua))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       // On success the register is in Item2 and the constant in Item3.
-      return result2 < 0 || result2 > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, result1, result2);
+      return NilaiKedua < 0 || NilaiKedua > byte.MaxValue ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 255)", 0, 0) : new Tuple<string, int, int>(string.Empty, RegNum, NilaiKedua);
     }
   }
 }
