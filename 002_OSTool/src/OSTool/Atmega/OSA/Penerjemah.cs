@@ -164,25 +164,23 @@ namespace OSTool.Atmega.OSA
     {
       if (KataKedua == string.Empty)
         return new Tuple<string, int, int>("Setelah instruksi, Data tidak boleh kosong", 0, 0);
-      string s = KataKedua;
-      if (s[0] == '$')
-        s = "0x" + s.Substring(1, s.Length - 1);
+      if (KataKedua[0] == '$')
+        KataKedua = "0x" + KataKedua.Substring(1, KataKedua.Length - 1);
       int Nilai;
       // Tries decimal first, then hex after a "0x" prefix in either case, then the EQU table.
       // "$1F" becomes "0x1F", fails as decimal, and "1F" reads as 31; "10" is always ten, never
       // hex.
-      return !int.TryParse(s, out Nilai) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(s, out Nilai) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, Nilai);
+      return !int.TryParse(KataKedua, out Nilai) && !(KataKedua.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(KataKedua.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(KataKedua, out Nilai) ? new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, Nilai);
     }
 
     public static Tuple<string, int, int> Cek_b07(string KataKedua)
     {
       if (KataKedua == string.Empty)
         return new Tuple<string, int, int>("Setelah instruksi, Data tidak boleh kosong", 0, 0);
-      string s = KataKedua;
-      if (s[0] == '$')
-        s = "0x" + s.Substring(1, s.Length - 1);
+      if (KataKedua[0] == '$')
+        KataKedua = "0x" + KataKedua.Substring(1, KataKedua.Length - 1);
       int Nilai;
-      if (!int.TryParse(s, out Nilai) && !(s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(s.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(s, out Nilai))
+      if (!int.TryParse(KataKedua, out Nilai) && !(KataKedua.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && int.TryParse(KataKedua.Substring(2), NumberStyles.AllowHexSpecifier, null, out Nilai)) && !Penerjemah.KamusEQU.TryGetValue(KataKedua, out Nilai))
         return new Tuple<string, int, int>("Data Konstanta tidak benar", 0, 0);
       return Nilai < 0 || Nilai > 7 ? new Tuple<string, int, int>("Data Konstanta harus dalam kisaran 0 s/d 7)", 0, 0) : new Tuple<string, int, int>(string.Empty, 0, Nilai);
     }
@@ -534,8 +532,7 @@ namespace OSTool.Atmega.OSA
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Q is scattered over three fields: bit 5 to bit 13, bits 3..4 to bits 10..11, bits 0..2
       // stay. For Z with Q=45: 32768 | 8192 | 1024 | 5 = 41989; with Y it is 41997.
-      int index = KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7;
-      return new Tuple<string, int, int>(string.Empty, RegNum, index);
+      return new Tuple<string, int, int>(string.Empty, RegNum, KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7);
     }
 
     public static Tuple<string, int, int> Cek_YZ_Q_Rd031(string KataKedua)
@@ -580,8 +577,7 @@ namespace OSTool.Atmega.OSA
         return new Tuple<string, int, int>("Data Konstanta Q harus dalam kisaran (0 s/d 63)", 0, 0);
       // Same Q scattering as Cek_Rd031_YZ_Q, so both operand orders give the same word for the
       // same pointer and offset.
-      int index = KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7;
-      return new Tuple<string, int, int>(string.Empty, RegNum, index);
+      return new Tuple<string, int, int>(string.Empty, RegNum, KodePointer | (NilaiQ & 32) << 8 | (NilaiQ & 24) << 7 | NilaiQ & 7);
     }
 
     public static Tuple<string, int, int> Cek_K031_b07(string KataKedua)
